@@ -1,0 +1,6 @@
+namespace Dravevio.NextGenAP.Core.Io
+{
+    public interface IStateExtractable
+    {
+    }
+}

@@ -90,8 +90,8 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
         host.BaseProgramSequenceState = activeState as SequenceStateElement;
         if (host.BaseProgramSequenceState != null)
           host.BaseProgramSequenceState.SequenceHost = host;
+        connections.ForEach(x => sequenceHost.Items.Add(x));
       }
-      connections.ForEach(x => sequenceHost.Items.Add(x));
       SequenceHost.UpdateParentStateForStOutputs(host.GetSequenceStates().ToList());
     }
 

@@ -15,7 +15,7 @@ namespace Dravevio.NextGenAP.Controls.Io.StateProvider
             var states = host.GetSequenceStates().ToList();
             var hostState = new SequenceHostState { ActiveStateOrder = SequenceHost.GetOrderOfActiveSequenceState(host) };
             hostState.StateLabels.AddRange(states.Select(x => x.Label));
-            foreach (var connection in host.Items.OfType<SequenceConnectionElement>())
+            foreach (var connection in states.SelectMany(x => x.StOutputs))
             {
                 hostState.Connections.Add(new KeyValuePair<int, int>(states.IndexOf(connection.ParentState), states.IndexOf(connection.TargetState)));
             }

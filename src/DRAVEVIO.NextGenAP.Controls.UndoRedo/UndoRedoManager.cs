@@ -37,7 +37,7 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
     {
       get
       {
-        var host = (BaseHost) SequenceHostHelper.Resolve().GetHost();
+        var host = SequenceHostHelper.Resolve().GetHost();
         var key = host.Id.ToString();
         if (this.UndoStacks.ContainsKey(key))
           return this.UndoStacks[key];
@@ -51,7 +51,7 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
     {
       get
       {
-        var host = (BaseHost) SequenceHostHelper.Resolve().GetHost();
+        var host = SequenceHostHelper.Resolve().GetHost();
         var key = host.Id.ToString();
         if (this.RedoStacks.ContainsKey(key))
           return this.RedoStacks[key];
@@ -65,7 +65,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
     {
       this.StateProvider.RestoreFromState(lastStackItem.SequenceHostState, out var loadedStates,
         out var activeState, host.ConnectionFactory, out var connections);
-      var sequenceHost = host;
       if (host.ItemsSource != null)
       {
         if (host.ItemsSource is ObservableCollection<SequenceStateElement> states)
@@ -90,14 +89,14 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
         host.BaseProgramSequenceState = activeState as SequenceStateElement;
         if (host.BaseProgramSequenceState != null)
           host.BaseProgramSequenceState.SequenceHost = host;
-        connections.ForEach(x => sequenceHost.Items.Add(x));
+        connections.ForEach(x => host.Items.Add(x));
       }
       SequenceHost.UpdateParentStateForStOutputs(host.GetSequenceStates().ToList());
     }
 
     public int PeekSequenceStateOrderFromUndoStack()
     {
-      return !(this.UndoStack.Count == 0) ? this.UndoStack.Peek().SelectedSequenceStateOrder : -1;
+      return this.UndoStack.Count != 0 ? this.UndoStack.Peek().SelectedSequenceStateOrder : -1;
     }
 
     public void RedoState()
@@ -114,15 +113,13 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
       this.UndoStack.Push(sequenceHostState, redoStackItem.ItemName, redoStackItem.SelectedSequenceStateOrder,
         redoStackItem.NextSequenceStateOrder);
       this.UndoStateFromStack(redoStackItem, host);
-      var redone = this.Redone;
-      if (redone != null)
-        redone(this, EventArgs.Empty);
+      this.Redone?.Invoke(this, EventArgs.Empty);
       Mouse.OverrideCursor = null;
     }
 
     public int PeekSequenceStateOrderFromRedoStack()
     {
-      return !(this.RedoStack.Count == 0) ? this.RedoStack.Peek().NextSequenceStateOrder : -1;
+      return this.RedoStack.Count != 0 ? this.RedoStack.Peek().NextSequenceStateOrder : -1;
     }
 
     public void SaveStateToUndoStack(string stackItemName, int prevSequenceState = -1, int nextSequenceState = -1)
@@ -130,21 +127,18 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
       var host = (SequenceHost) SequenceHostHelper.Resolve().GetHost();
       if (host == null)
         return;
-      var stateExtractable = this.StateProvider.GetSequenceHostState(host);
+      var sequenceHostState = this.StateProvider.GetSequenceHostState(host);
       this.ClearRedoStack();
       if (prevSequenceState != -1 || nextSequenceState != -1)
       {
-        this.UndoStack.Push(stateExtractable, stackItemName, prevSequenceState, nextSequenceState);
+        this.UndoStack.Push(sequenceHostState, stackItemName, prevSequenceState, nextSequenceState);
       }
       else
       {
         var activeStateOrder = SequenceHost.GetOrderOfActiveSequenceState(host);
-        this.UndoStack.Push(stateExtractable, stackItemName, activeStateOrder, activeStateOrder);
+        this.UndoStack.Push(sequenceHostState, stackItemName, activeStateOrder, activeStateOrder);
       }
-      var undoStateSaved = this.UndoStateSaved;
-      if (undoStateSaved == null)
-        return;
-      undoStateSaved(this, EventArgs.Empty);
+      this.UndoStateSaved?.Invoke(this, EventArgs.Empty);
     }
 
     public void ClearRedoStack()
@@ -168,13 +162,11 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
       }
       var host = (SequenceHost) SequenceHostHelper.Resolve().GetHost();
       var undoStackItem = this.UndoStack.Pop();
-      var sequenceHostState1 = this.StateProvider.GetSequenceHostState(host);
-      this.RedoStack.Push(sequenceHostState1, undoStackItem.ItemName, undoStackItem.SelectedSequenceStateOrder,
+      var sequenceHostState = this.StateProvider.GetSequenceHostState(host);
+      this.RedoStack.Push(sequenceHostState, undoStackItem.ItemName, undoStackItem.SelectedSequenceStateOrder,
         undoStackItem.NextSequenceStateOrder);
       this.UndoStateFromStack(undoStackItem, host);
-      var undone = this.Undone;
-      if (undone != null)
-        undone(this, EventArgs.Empty);
+      this.Undone?.Invoke(this, EventArgs.Empty);
       Mouse.OverrideCursor = null;
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Dravevio.NextGenAP.Controls.Io.StateProvider.Entities;
 
 namespace Dravevio.NextGenAP.Core.UndoRedo
@@ -9,7 +8,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
     {
         private readonly int _capacity;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public UndoRedoStack(int capacity)
         {
             if (capacity > 0)
@@ -18,7 +16,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Push(SequenceHostState state, string name, int prevSequenceState, int nextSequenceState)
         {
             if (_capacity > 0 && Count == _capacity)
@@ -29,7 +26,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
             Add(new UndoRedoStackItem(state, name, prevSequenceState, nextSequenceState));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public UndoRedoStackItem Pop()
         {
             if (Count == 0)
@@ -42,7 +38,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
             return lastItem;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal UndoRedoStackItem Peek()
         {
             if (Count == 0)
@@ -53,7 +48,6 @@ namespace Dravevio.NextGenAP.Core.UndoRedo
             return this.Last();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal UndoRedoStackItem GetItemOrNull(int index)
         {
             if (index < 0)
